@@ -1,0 +1,37 @@
+using System.Runtime.InteropServices;
+
+namespace isiKernel2022S0ComWrapper
+{
+	[ClassInterface(ClassInterfaceType.AutoDual)]
+	public class CWDocumentPrintToFileInput
+	{
+
+		#region Public Properties
+
+		public string TipoDocumento;
+		public string Serie;
+		public int Ano;
+		public int NumeroDocumento;
+		public string NomeModelo;
+		public string PercursoModelo;
+		public string NomeFicheiroDestino;
+		public bool ProcessaImpressa;
+		public string Utilizador;
+		public int NumeroVias;
+		public CwSqlConnection Connection;
+
+		#endregion
+
+		#region Construction
+
+		public CWDocumentPrintToFileInput()
+		{
+
+			Connection = new CwSqlConnection();
+
+		}
+
+		#endregion
+
+	}
+}
