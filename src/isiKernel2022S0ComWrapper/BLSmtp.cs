@@ -37,7 +37,7 @@ namespace isiKernel2022S0ComWrapper
 				objMsg.Mensagem = msgInput.Mensagem;
 				objMsg.IsMensagemHtml = msgInput.IsMensagemHtml;
 				objMsg.Anexos = msgInput.Anexos;
-				objMsg.Prioridade = msgInput.Prioridade;
+				objMsg.Prioridade = (System.Net.Mail.MailPriority)msgInput.Prioridade;
 
 				isiKernel2022S.Result r;
 				r = objSmtp.SendMail(objMsg,objSrv);
