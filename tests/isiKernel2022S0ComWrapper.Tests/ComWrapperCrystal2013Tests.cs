@@ -36,9 +36,9 @@ namespace isiKernel2022S0ComWrapper.Tests
 			return isiKernel2022S.HelpDb.ImpressaGenericGet("UTILIZ='" + utilizador + "'", "").Rows.Count;
 		}
 
-		private CWDocumentPrintToPrinterInput Impressora(int numero, string pastaModelo)
+		private static CWDocumentPrintToPrinterInput Impressora(string pastaModelo)
 		{
-			CWDocumentPrintToPrinterInput inp = new CWDocumentPrintToPrinterInput { TipoDocumento = "FT", Serie = "A", Ano = 2026, NumeroDocumento = numero, NomeModelo = "Documento.rpt", PercursoModelo = pastaModelo, NomeImpressora = "P1", Utilizador = "teste_impressora", NumeroVias = 2 };
+			CWDocumentPrintToPrinterInput inp = new CWDocumentPrintToPrinterInput { TipoDocumento = "FT", Serie = "A", Ano = 2026, NumeroDocumento = 2, NomeModelo = "Documento.rpt", PercursoModelo = pastaModelo, NomeImpressora = "P1", Utilizador = "teste_impressora", NumeroVias = 2 };
 			Ligacao(inp.Connection);
 			return inp;
 		}
@@ -77,7 +77,7 @@ namespace isiKernel2022S0ComWrapper.Tests
 		[Fact]
 		public void DocumentoPrintPrinter_ImprimeCadaViaENaoDeixaImpressa()
 		{
-			string saida = Imprime(Impressora(2, pasta), out CwResult result);
+			string saida = Imprime(Impressora(pasta), out CwResult result);
 
 			Assert.Equal(CwResult.EnumResultType.success, result.Tipo);
 			Assert.Contains("Impressora P1: 1 cópia(s)", saida);
@@ -101,7 +101,7 @@ namespace isiKernel2022S0ComWrapper.Tests
 		[Fact]
 		public void MapaInexistente_DevolveOErroDoMapaSemImprimir()
 		{
-			string saida = Imprime(Impressora(2, Path.Combine(pasta, "outra")), out CwResult result);
+			string saida = Imprime(Impressora(Path.Combine(pasta, "outra")), out CwResult result);
 
 			Assert.Equal(CwResult.EnumResultType.error, result.Tipo);
 			Assert.Contains("Erro ao carregar o mapa", result.Mensagem);
