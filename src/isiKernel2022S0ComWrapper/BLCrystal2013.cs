@@ -38,9 +38,9 @@ namespace isiKernel2022S0ComWrapper
 				//------------------------------------------------------------------------------
 				// Ler Documento
 				//------------------------------------------------------------------------------
-				System.Data.DataTable a;
-				a = isiKernel2022S.HelpDb.DocGcCabGenericGet("TPDOC='" + SqlText(inp.TipoDocumento) + "' AND SERIE ='" + SqlText(inp.Serie) + "' AND NNUMDOC=" + inp.NumeroDocumento + " AND ANO=" + inp.Ano + " ");
-				if ((a.Rows.Count == 0))
+				System.Data.DataTable tbDocumento;
+				tbDocumento = isiKernel2022S.HelpDb.DocGcCabGenericGet("TPDOC='" + SqlText(inp.TipoDocumento) + "' AND SERIE ='" + SqlText(inp.Serie) + "' AND NNUMDOC=" + inp.NumeroDocumento + " AND ANO=" + inp.Ano + " ");
+				if (tbDocumento.Rows.Count == 0)
 				{
 					result.Tipo = CwResult.EnumResultType.error;
 					result.Mensagem = "DocumentoPrintPdf:: Erro " + string.Format("Documento {0}-{1}-{2}-{3} Não existe.", inp.TipoDocumento, inp.Serie, inp.NumeroDocumento, inp.Ano);
@@ -48,7 +48,7 @@ namespace isiKernel2022S0ComWrapper
 				}
 
 				System.Data.DataRow linhaDocumento;
-				linhaDocumento = a.Rows[0];
+				linhaDocumento = tbDocumento.Rows[0];
 
 				// ------------------------------------------------------------------------------
 				// Configurar Modelo
@@ -59,11 +59,12 @@ namespace isiKernel2022S0ComWrapper
 				isiKernel2022S.HelpDb.ImpressaGenericDel("UTILIZ='" + SqlText(inp.Utilizador) + "' ");
 				int iChave;
 				iChave = 1;
-				a = isiKernel2022S.HelpDb.ImpressaGenericGet("", "CHAVE");
-				if (a.Rows.Count > 0)
+				System.Data.DataTable tbImpressa;
+				tbImpressa = isiKernel2022S.HelpDb.ImpressaGenericGet("", "CHAVE");
+				if (tbImpressa.Rows.Count > 0)
 				{
 					System.Data.DataRow drTMP;
-					drTMP = a.Rows[a.Rows.Count - 1];
+					drTMP = tbImpressa.Rows[tbImpressa.Rows.Count - 1];
 					iChave = Conversions.ToInteger(Operators.AddObject(isiKernel2022S.HelpDb.NotNull(drTMP["CHAVE"],0), 1));
 				}
 				isiKernel2022S.HelpDb.ImpressaGenericInsert(iChave, inp.Utilizador, inp.TipoDocumento, inp.Ano, inp.Serie, inp.NumeroDocumento, Convert.ToInt32(inp.NumeroVias), iHash);
@@ -138,9 +139,9 @@ namespace isiKernel2022S0ComWrapper
 				//------------------------------------------------------------------------------
 				// Ler Documento
 				//------------------------------------------------------------------------------
-				System.Data.DataTable a;
-				a = isiKernel2022S.HelpDb.DocGcCabGenericGet("TPDOC='" + SqlText(inp.TipoDocumento) + "' AND SERIE ='" + SqlText(inp.Serie) + "' AND NNUMDOC=" + inp.NumeroDocumento + " AND ANO=" + inp.Ano + " ");
-				if ((a.Rows.Count == 0))
+				System.Data.DataTable tbDocumento;
+				tbDocumento = isiKernel2022S.HelpDb.DocGcCabGenericGet("TPDOC='" + SqlText(inp.TipoDocumento) + "' AND SERIE ='" + SqlText(inp.Serie) + "' AND NNUMDOC=" + inp.NumeroDocumento + " AND ANO=" + inp.Ano + " ");
+				if (tbDocumento.Rows.Count == 0)
 				{
 					result.Tipo = CwResult.EnumResultType.error;
 					result.Mensagem = "DocumentoPrintPrinter:: Erro " + string.Format("Documento {0}-{1}-{2}-{3} Não existe.", inp.TipoDocumento, inp.Serie, inp.NumeroDocumento, inp.Ano);
@@ -153,7 +154,7 @@ namespace isiKernel2022S0ComWrapper
 				 for (iCopia = 1; iCopia <= tenta; iCopia++)
 				{
 					System.Data.DataRow linhaDocumento;
-					linhaDocumento = a.Rows[0];
+					linhaDocumento = tbDocumento.Rows[0];
 
 					// ------------------------------------------------------------------------------
 					// Configurar Modelo
