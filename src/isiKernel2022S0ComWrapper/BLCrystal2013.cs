@@ -67,7 +67,7 @@ namespace isiKernel2022S0ComWrapper
 					drTMP = tbImpressa.Rows[tbImpressa.Rows.Count - 1];
 					iChave = Conversions.ToInteger(Operators.AddObject(isiKernel2022S.HelpDb.NotNull(drTMP["CHAVE"],0), 1));
 				}
-				isiKernel2022S.HelpDb.ImpressaGenericInsert(iChave, inp.Utilizador, inp.TipoDocumento, inp.Ano, inp.Serie, inp.NumeroDocumento, Convert.ToInt32(inp.NumeroVias), iHash);
+				isiKernel2022S.HelpDb.ImpressaGenericInsert(iChave, inp.Utilizador, inp.TipoDocumento, inp.Ano, inp.Serie, inp.NumeroDocumento, inp.NumeroVias, iHash);
 
 				// ------------------------------------------------------------------------------
 				// Gerar Mapa
@@ -84,32 +84,28 @@ namespace isiKernel2022S0ComWrapper
 				obCrystal.SqlUser = inp.Connection.Utilizador;
 				System.Data.DataTable tbParametros;
 				tbParametros = obCrystal.Parametros;
-				var _with1 = tbParametros;
-				{
-					System.Data.DataRow drLinha;
-					drLinha = _with1.NewRow();
-					drLinha["Parametro"] = "INF_ORDENA";
-					drLinha["vTexto"] = "-1";
-					_with1.Rows.Add(drLinha);
-					drLinha = _with1.NewRow();
-					drLinha["Parametro"] = "INF_UTILIZADOR";
-					drLinha["vTexto"] = inp.Utilizador;
-					_with1.Rows.Add(drLinha);
-					drLinha = _with1.NewRow();
-					drLinha["Parametro"] = "INF_LIC";
-					drLinha["vNumero"] = -1;
-					_with1.Rows.Add(drLinha);
-					drLinha = _with1.NewRow();
-					drLinha["Parametro"] = "INF_CERTIFICATE";
-					drLinha["vTexto"] = " - Processado por programa certificado nº 2527/AT - Sage";
-					_with1.Rows.Add(drLinha);
-				}
+				System.Data.DataRow drLinha;
+				drLinha = tbParametros.NewRow();
+				drLinha["Parametro"] = "INF_ORDENA";
+				drLinha["vTexto"] = "-1";
+				tbParametros.Rows.Add(drLinha);
+				drLinha = tbParametros.NewRow();
+				drLinha["Parametro"] = "INF_UTILIZADOR";
+				drLinha["vTexto"] = inp.Utilizador;
+				tbParametros.Rows.Add(drLinha);
+				drLinha = tbParametros.NewRow();
+				drLinha["Parametro"] = "INF_LIC";
+				drLinha["vNumero"] = -1;
+				tbParametros.Rows.Add(drLinha);
+				drLinha = tbParametros.NewRow();
+				drLinha["Parametro"] = "INF_CERTIFICATE";
+				drLinha["vTexto"] = " - Processado por programa certificado nº 2527/AT - Sage";
+				tbParametros.Rows.Add(drLinha);
 				obCrystal.Parametros = tbParametros;
 				isiKernel2022S.Result r;
 				r = obCrystal.ExecutaMapa();
 				result.Tipo = r.Tipo;
 				result.Mensagem = r.Mensagem;
-				r = null;
 			}
 			catch (Exception ex)
 			{
@@ -148,10 +144,7 @@ namespace isiKernel2022S0ComWrapper
 					return result;
 				}
 
-				 int tenta;
-				 tenta = inp.NumeroVias;
-
-				 for (iCopia = 1; iCopia <= tenta; iCopia++)
+				for (iCopia = 1; iCopia <= inp.NumeroVias; iCopia++)
 				{
 					System.Data.DataRow linhaDocumento;
 					linhaDocumento = tbDocumento.Rows[0];
@@ -190,33 +183,29 @@ namespace isiKernel2022S0ComWrapper
 					obCrystal.SqlUser = inp.Connection.Utilizador;
 					System.Data.DataTable tbParametros;
 					tbParametros = obCrystal.Parametros;
-					var _with2 = tbParametros;
-					{
-						System.Data.DataRow drLinha;
-						drLinha = _with2.NewRow();
-						drLinha["Parametro"] = "INF_ORDENA";
-						drLinha["vTexto"] = "-1";
-						_with2.Rows.Add(drLinha);
-						drLinha = _with2.NewRow();
-						drLinha["Parametro"] = "INF_UTILIZADOR";
-						drLinha["vTexto"] = inp.Utilizador;
-						_with2.Rows.Add(drLinha);
-						drLinha = _with2.NewRow();
-						drLinha["Parametro"] = "INF_LIC";
-						drLinha["vNumero"] = -1;
-						_with2.Rows.Add(drLinha);
-						drLinha = _with2.NewRow();
-						drLinha["Parametro"] = "INF_CERTIFICATE";
-						drLinha["vTexto"] = " - Processado por programa certificado nº 2527/AT - Sage";
-						_with2.Rows.Add(drLinha);
-					}
+					System.Data.DataRow drLinha;
+					drLinha = tbParametros.NewRow();
+					drLinha["Parametro"] = "INF_ORDENA";
+					drLinha["vTexto"] = "-1";
+					tbParametros.Rows.Add(drLinha);
+					drLinha = tbParametros.NewRow();
+					drLinha["Parametro"] = "INF_UTILIZADOR";
+					drLinha["vTexto"] = inp.Utilizador;
+					tbParametros.Rows.Add(drLinha);
+					drLinha = tbParametros.NewRow();
+					drLinha["Parametro"] = "INF_LIC";
+					drLinha["vNumero"] = -1;
+					tbParametros.Rows.Add(drLinha);
+					drLinha = tbParametros.NewRow();
+					drLinha["Parametro"] = "INF_CERTIFICATE";
+					drLinha["vTexto"] = " - Processado por programa certificado nº 2527/AT - Sage";
+					tbParametros.Rows.Add(drLinha);
 					obCrystal.Parametros = tbParametros;
 					isiKernel2022S.Result r;
 					r = obCrystal.ExecutaMapa();
 					isiKernel2022S.HelpDb.ImpressaGenericDel("CHAVE=" + iChave);
 					result.Tipo = r.Tipo;
 					result.Mensagem = r.Mensagem;
-					r = null;
 					if (result.Tipo != CwResult.EnumResultType.success)
 						break;
 				}

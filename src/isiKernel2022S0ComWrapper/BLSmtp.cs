@@ -43,7 +43,6 @@ namespace isiKernel2022S0ComWrapper
 				r = objSmtp.SendMail(objMsg,objSrv);
 				result.Tipo = r.Tipo;
 				result.Mensagem = r.Mensagem;
-				r = null;
 			}
 			catch (Exception ex)
 			{
