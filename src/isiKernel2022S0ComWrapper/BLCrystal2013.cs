@@ -75,7 +75,7 @@ namespace isiKernel2022S0ComWrapper
 				isiKernel2022S.Crystal2013 obCrystal = new isiKernel2022S.Crystal2013();
 				obCrystal.Destino = isiKernel2022S.Crystal2013.EnumDestino.Pdf;
 				obCrystal.MapaNome = inp.NomeModelo;
-				obCrystal.MapaPercurso = Conversions.ToString(Interaction.IIf(Operators.CompareString(Strings.Right(inp.PercursoModelo, 1), @"\", false) == 0, inp.PercursoModelo, inp.PercursoModelo + @"\"));
+				obCrystal.MapaPercurso = Strings.Right(inp.PercursoModelo, 1) == @"\" ? inp.PercursoModelo : inp.PercursoModelo + @"\";
 
 				obCrystal.FicheiroDestino = inp.NomeFicheiroDestino;
 				obCrystal.SqlBaseDados = inp.Connection.BaseDados;
@@ -174,7 +174,7 @@ namespace isiKernel2022S0ComWrapper
 					isiKernel2022S.Crystal2013 obCrystal = new isiKernel2022S.Crystal2013();
 					obCrystal.Destino = isiKernel2022S.Crystal2013.EnumDestino.Impressora;
 					obCrystal.MapaNome = inp.NomeModelo;
-					obCrystal.MapaPercurso = Conversions.ToString(Interaction.IIf(Operators.CompareString(Strings.Right(inp.PercursoModelo, 1), @"\", false) == 0, inp.PercursoModelo, inp.PercursoModelo + @"\"));
+					obCrystal.MapaPercurso = Strings.Right(inp.PercursoModelo, 1) == @"\" ? inp.PercursoModelo : inp.PercursoModelo + @"\";
 					obCrystal.PrinterName = inp.NomeImpressora;
 					obCrystal.NumeroCopias = 1;
 					obCrystal.SqlBaseDados = inp.Connection.BaseDados;
