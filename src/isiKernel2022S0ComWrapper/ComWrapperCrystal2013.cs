@@ -8,7 +8,7 @@ namespace isiKernel2022S0ComWrapper
 	/// Class to expose the public methods of ComWrapperCrystal2013
 	///	as a COM Class.
 	/// </summary>
-	[GuidAttribute("e0f11a8c-6001-48a1-9716-c7af4f0f7dec")]
+	[GuidAttribute(ComWrapperCrystal2013.ClassId)]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComClass(ComWrapperCrystal2013.ClassId, ComWrapperCrystal2013.InterfaceId, ComWrapperCrystal2013.EventsId)]
 	public class ComWrapperCrystal2013 : ComWrapperCrystal2013._ComWrapperCrystal2013
@@ -60,7 +60,7 @@ namespace isiKernel2022S0ComWrapper
 			return cwResult;
 		}
 
-		[GuidAttribute("8a31b65a-f954-4c45-9b24-906bfeda23bd")]
+		[GuidAttribute(ComWrapperCrystal2013.InterfaceId)]
 		[ComVisible(true)]
 		public interface _ComWrapperCrystal2013
 		{

@@ -8,7 +8,7 @@ namespace isiKernel2022S0ComWrapper
 	/// Class to expose the public methods of ComWrapperSmtp
 	///	as a COM Class.
 	/// </summary>
-	[GuidAttribute("d738cf83-793d-4ad0-a3e1-c582ed00166d")]
+	[GuidAttribute(ComWrapperSmtp.ClassId)]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComClass(ComWrapperSmtp.ClassId, ComWrapperSmtp.InterfaceId, ComWrapperSmtp.EventsId)]
 	public class ComWrapperSmtp : ComWrapperSmtp._ComWrapperSmtp
@@ -43,7 +43,7 @@ namespace isiKernel2022S0ComWrapper
 			return new BLSmtp().SendMail(pInput.Mensagem, pInput.Servidor);
 		}
 
-		[GuidAttribute("102e36eb-57f2-444c-ae0a-8039743e9745")]
+		[GuidAttribute(ComWrapperSmtp.InterfaceId)]
 		[ComVisible(true)]
 		public interface _ComWrapperSmtp
 		{
